@@ -96,6 +96,14 @@ namespace EDT_File_Manager
                         case "pageNumber":
                             pageNumber = NewProperty[1].Replace("\"", "");
                             break;                                                        
+
+                        case "HIN":
+                            HIN = NewProperty[1].Replace("\"", "");
+                            break;
+
+                        case "VC":
+                            VC = NewProperty[1].Replace("\"", "");
+                            break;
                     }
                 }
             }
@@ -167,5 +175,11 @@ namespace EDT_File_Manager
         public static string lastId = "0";
         public static string HCVConformanceKey = "YOUR-HCV-CONFORMANCE-KEY";
         public static string pageNumber = "0";
+
+        /// <summary>
+        /// Health number and version code that the HCV window starts with; read, never written.
+        /// </summary>
+        public static string HIN = "";
+        public static string VC = "";
     }
 }
