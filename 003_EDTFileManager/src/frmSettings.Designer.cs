@@ -340,6 +340,6 @@ namespace EDT_File_Manager
         private System.Windows.Forms.Label lblHCVConformanceKey;
         internal System.Windows.Forms.TextBox txtHCVConformanceKey;
         internal System.Windows.Forms.Button btnSave;
-        private System.Windows.Forms.Button btnCancel;
+        internal System.Windows.Forms.Button btnCancel;
     }
 }

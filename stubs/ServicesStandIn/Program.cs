@@ -143,10 +143,10 @@ namespace ServicesStandIn
                     {
                         throw new FaultException("E-REQUEST", "The request is not XML: " + ex.Message);
                     }
-                    X509Certificate2 certificate = Check(request);
-                    XElement body = XElement.Parse(Element(request.DocumentElement, "Body").OuterXml);
-                    XElement call = body.Elements().FirstOrDefault();
+                    XmlElement body = Element(request.DocumentElement, "Body");
+                    XElement call = body == null ? null : XElement.Parse(body.OuterXml).Elements().FirstOrDefault();
                     operation = call == null ? "?" : call.Name.LocalName;
+                    X509Certificate2 certificate = Check(request);
                     Dictionary<string, byte[]> parts = new Dictionary<string, byte[]>();
                     XElement answer = Answer(path, operation, call, parts);
                     WriteAnswer(context.Response, certificate, answer, parts);

@@ -1,19 +1,60 @@
-using System.Collections.Generic;
-using clMCEDTClient;
-using clMCEDTClient.Events;
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using EDT_File_Manager;
 using Xunit;
 
 namespace EDTFileManager.Tests
 {
+    /// <summary>
+    /// Health card validation through the window, the client and the stand-in.
+    /// </summary>
     public class HCVTests
     {
-        [Fact]
-        public void ClientValidatesAgainstStandIn()
+        private static Form1 OpenWindow(string folder, string healthNumber, string versionCode, string feeCode)
         {
-            MCEDTClient client = StandInFixture.Client(StandInFixture.HCVAddress, conformanceKey: "HCV-TEST-CONFORMANCE-KEY");
-            HCVRequest request = new HCVRequest { healthNumber = "9876543217", versionCode = "AB", feeServiceCodes = new List<string> { "A007" } };
-            ValidateResponseArgs answer = StandInFixture.Await<ValidateResponseArgs>(client, h => client.ValidateResult += h, () => client.HCVRequest(new List<HCVRequest> { request }));
-            Assert.Equal("50", answer.ResponseObject.results[0].responseCode);
+            Environment.CurrentDirectory = folder;
+            Form1 window = new Form1(0);
+            window.Show();
+            window.txtHCVNumber.Text = healthNumber;
+            window.txtVersionNumber.Text = versionCode;
+            window.txtFeeServiceCode.Text = feeCode;
+            WindowHelper.Control<Button>(window, "btnHCVValidatCommand").PerformClick();
+            return window;
+        }
+
+        [Fact]
+        public void WindowValidatesCardAndWritesFile()
+        {
+            string folder = StandInFixture.ConfigFolder();
+            using (Form1 window = OpenWindow(folder, "9876543217", "AB", "A007"))
+            {
+                TextBox results = WindowHelper.Control<TextBox>(window, "txtHCVValidateResults");
+                Assert.True(WindowHelper.PumpUntil(() => results.Text.Contains("Fee Service Response Description")), results.Text);
+                Assert.Contains("Service User: 0123456", results.Text);
+                Assert.Contains("Response Code: 50", results.Text);
+                Assert.Contains("First name: Jane", results.Text);
+                Assert.Contains("Fee Service Code: A007", results.Text);
+                Assert.Equal(100, WindowHelper.Control<ProgressBar>(window, "pbHCVValidation").Value);
+            }
+            string[] written = File.ReadAllLines(Path.Combine(folder, "9876543217AB.txt"));
+            Assert.Contains("Response_ID: IS_VALID", written);
+            Assert.Contains("lastName: Doe", written);
+        }
+
+        [Fact]
+        public void WrongPasswordIsLoggedAsFailure()
+        {
+            string folder = StandInFixture.ConfigFolder("wrong");
+            using (Form1 window = OpenWindow(folder, "9876543217", "AB", ""))
+            {
+                Assert.True(WindowHelper.PumpUntil(() => Directory.GetFiles(folder, "AuditLog*.txt").Any()));
+            }
+            string audit = File.ReadAllText(Directory.GetFiles(folder, "AuditLog*.txt").Single());
+            Assert.Contains("FAILURE", audit);
+            Assert.Contains("E-AUTH", audit);
+            Assert.Contains("E-AUTH", File.ReadAllText(Directory.GetFiles(folder, "Log*.txt").Single()));
         }
     }
 }
