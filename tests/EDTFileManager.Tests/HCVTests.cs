@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -41,6 +42,21 @@ namespace EDTFileManager.Tests
             string[] written = File.ReadAllLines(Path.Combine(folder, "9876543217AB.txt"));
             Assert.Contains("Response_ID: IS_VALID", written);
             Assert.Contains("lastName: Doe", written);
+        }
+
+        [Fact]
+        public void UnattendedRunWritesFileBeforeExit()
+        {
+            string folder = StandInFixture.ConfigFolder();
+            File.AppendAllLines(Path.Combine(folder, "MCEDTConfig.txt"), new[] { "HIN=\"2468135799\"", "VC=\"XY\"" });
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + new Uri(typeof(Form1).Assembly.CodeBase).LocalPath + "\" X Y MCEDTConfig.txt");
+            start.WorkingDirectory = folder;
+            start.UseShellExecute = false;
+            using (Process program = Process.Start(start))
+            {
+                Assert.True(program.WaitForExit(60000));
+            }
+            Assert.Contains("firstName: Ana", File.ReadAllLines(Path.Combine(folder, "2468135799XY.txt")));
         }
 
         [Fact]
