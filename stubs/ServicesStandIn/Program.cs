@@ -322,7 +322,7 @@ namespace ServicesStandIn
         /// </summary>
         private static bool ValidHealthNumber(string number)
         {
-            if (number.Length != 10 || !number.All(char.IsDigit))
+            if (number.Length != 10 || !number.All(c => c >= '0' && c <= '9'))
             {
                 return false;
             }
