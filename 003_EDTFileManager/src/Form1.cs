@@ -54,10 +54,16 @@ namespace EDT_File_Manager
                 }
             }
             // Configuration loads only after the arguments are read, because args[3] may name the
-            // file. The configured HIN and VC then replace whatever the text boxes held.
+            // file. The configured HIN and VC fill only what the arguments left empty.
             ConfigurationManager.LoadConfiguration(configFile);
-            txtHCVNumber.Text = ConfigurationManager.HIN;
-            txtVersionNumber.Text = ConfigurationManager.VC;
+            if (txtHCVNumber.Text.Length == 0)
+            {
+                txtHCVNumber.Text = ConfigurationManager.HIN;
+            }
+            if (txtVersionNumber.Text.Length == 0)
+            {
+                txtVersionNumber.Text = ConfigurationManager.VC;
+            }
             if (argslength > 0)
             {
                 // are there any parameters to process?
@@ -88,14 +94,20 @@ namespace EDT_File_Manager
                 }
 
                 searches.Add(hcvItem);
-                processClient.HCVRequest(searches);
                 processClient.ValidateResult += HCVValidationResultHandler;
                 activeTab = tbMassOperations.SelectedIndex;
                 pbHCVValidation.Value = 0;
-                // Waits two seconds for the asynchronous response, then ends the process. The exit
-                // code is 1 whatever the outcome.
-                System.Threading.Thread.Sleep(2000);
-                Environment.Exit(1);
+                Locked = true;
+                processClient.HCVRequest(searches);
+                // Pumps messages, so that handlers marshalled to this thread can run, until the
+                // result or an error clears Locked; then ends the process, with exit code 0 only
+                // when a result came back.
+                while (Locked)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+                Environment.Exit(pbHCVValidation.Value == pbHCVValidation.Maximum ? 0 : 1);
             }
 
         }
@@ -266,9 +278,11 @@ namespace EDT_File_Manager
                 this.Invoke(method);
                 return;
             }
-            Locked = false;
             LogStatus(e.Error.ErrorCode());
             AuditLog(e.Error.originalRequest, e.Error.ErrorCode(), false, "No UUID Returned.");
+            // Cleared last, so that an unattended run waiting on Locked exits only once both
+            // lines are written.
+            Locked = false;
         }
 
         private void ResponseReceiveProgress(object sender, ResponseReceiveIncrementArgs e)

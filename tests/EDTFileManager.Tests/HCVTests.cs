@@ -44,19 +44,31 @@ namespace EDTFileManager.Tests
             Assert.Contains("lastName: Doe", written);
         }
 
-        [Fact]
-        public void UnattendedRunWritesFileBeforeExit()
+        private static int RunUnattended(string folder, string arguments)
         {
-            string folder = StandInFixture.ConfigFolder();
-            File.AppendAllLines(Path.Combine(folder, "MCEDTConfig.txt"), new[] { "HIN=\"2468135799\"", "VC=\"XY\"" });
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + new Uri(typeof(Form1).Assembly.CodeBase).LocalPath + "\" X Y MCEDTConfig.txt");
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + new Uri(typeof(Form1).Assembly.CodeBase).LocalPath + "\" " + arguments);
             start.WorkingDirectory = folder;
             start.UseShellExecute = false;
             using (Process program = Process.Start(start))
             {
                 Assert.True(program.WaitForExit(60000));
+                return program.ExitCode;
             }
+        }
+
+        [Fact]
+        public void UnattendedRunWritesFileBeforeExit()
+        {
+            // The arguments' card is validated, not the configured one; the exit code tells the outcome.
+            string folder = StandInFixture.ConfigFolder();
+            File.AppendAllLines(Path.Combine(folder, "MCEDTConfig.txt"), new[] { "HIN=\"9876543217\"", "VC=\"AB\"" });
+            Assert.Equal(0, RunUnattended(folder, "2468135799 XY MCEDTConfig.txt"));
             Assert.Contains("firstName: Ana", File.ReadAllLines(Path.Combine(folder, "2468135799XY.txt")));
+            Assert.False(File.Exists(Path.Combine(folder, "9876543217AB.txt")));
+
+            string failing = StandInFixture.ConfigFolder("wrong");
+            Assert.Equal(1, RunUnattended(failing, "2468135799 XY MCEDTConfig.txt"));
+            Assert.Contains("E-AUTH", File.ReadAllText(Directory.GetFiles(failing, "AuditLog*.txt").Single()));
         }
 
         [Fact]
