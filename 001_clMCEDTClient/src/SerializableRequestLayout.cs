@@ -108,7 +108,8 @@ namespace clMCEDTClient
 
 
               // Seconds precision with a literal Z, for example 2000-01-02T03:04:05Z.
-              Created = t.ToString("yyyy-MM-ddTHH:mm:ssZ");
+              // The invariant culture keeps the Gregorian year and ':' whatever the locale.
+              Created = t.ToString("yyyy-MM-ddTHH:mm:ssZ", System.Globalization.CultureInfo.InvariantCulture);
             Nonce = base64Nonce;
         }
 

@@ -304,7 +304,7 @@ namespace ServicesStandIn
                 bool known = feeCodes.TryGetValue(fee.Value, out description);
                 result.Add(new XElement("feeServiceDetails",
                     new XElement("feeServiceCode", fee.Value),
-                    new XElement("feeServiceDate", DateTime.Today.ToString("yyyy-MM-dd") + "T00:00:00Z"),
+                    new XElement("feeServiceDate", DateTime.Today.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "T00:00:00Z"),
                     new XElement("feeServiceResponseCode", known ? "101" : "202"),
                     new XElement("feeServiceResponseDescription", known ? description : "Unknown fee service code.")));
             }
