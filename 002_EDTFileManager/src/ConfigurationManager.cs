@@ -37,76 +37,87 @@ namespace EDT_File_Manager
                     switch (NewProperty[0])
                     {
                         case "USERNAME":
-                            // Every quote is removed, not just the surrounding pair, so a value
-                            // that contains a quote loses it on reload.
-                            UserName = NewProperty[1].Replace( "\"", "");
+                            UserName = Unquote(NewProperty[1]);
                             break;
 
                         case "USERID":
-                            UserID = NewProperty[1].Replace("\"", "");
+                            UserID = Unquote(NewProperty[1]);
                             break;
 
                         case "PASSWORD":
-                            Password = NewProperty[1].Replace("\"", "");
+                            Password = Unquote(NewProperty[1]);
                             break;
 
                         case "SERVICEID":
-                            MOHID = NewProperty[1].Replace("\"", "");
+                            MOHID = Unquote(NewProperty[1]);
                             break;
 
                         case "CONFORMANCEKEY":
-                            ConformanceKey = NewProperty[1].Replace("\"", "");
+                            ConformanceKey = Unquote(NewProperty[1]);
                             break;
 
                         case "SERVICEADDRESS":
-                            serviceAddress = NewProperty[1].Replace("\"", "");
+                            serviceAddress = Unquote(NewProperty[1]);
                             break;
 
                         case "UploadDirectory":
-                            uploadDirectory = NewProperty[1].Replace("\"", "");
+                            uploadDirectory = Unquote(NewProperty[1]);
                             break;
 
                         case "DownloadDirectory":
-                            downloadDirectory = NewProperty[1].Replace("\"", "");
+                            downloadDirectory = Unquote(NewProperty[1]);
                             break;
 
                         case "LogDirectory":
-                            logDirectory = NewProperty[1].Replace("\"", "");
+                            logDirectory = Unquote(NewProperty[1]);
                             break;
 
 
                         case "CertificatePath":
-                            certificatePath = NewProperty[1].Replace("\"", "");
+                            certificatePath = Unquote(NewProperty[1]);
                             break;
 
                        
                         case "HCVSERVICEADDRESS":
-                            HCVServiceAddress = NewProperty[1].Replace("\"", "");
+                            HCVServiceAddress = Unquote(NewProperty[1]);
                             break;
 
                         
                         case "HCVCONFORMANCEKEY":
-                            HCVConformanceKey = NewProperty[1].Replace("\"", "");
+                            HCVConformanceKey = Unquote(NewProperty[1]);
                             break;
 
                         case "lastId":
-                            lastId = NewProperty[1].Replace("\"", "");
+                            lastId = Unquote(NewProperty[1]);
                             break;
 
                         case "pageNumber":
-                            pageNumber = NewProperty[1].Replace("\"", "");
+                            pageNumber = Unquote(NewProperty[1]);
                             break;                                                        
 
                         case "HIN":
-                            HIN = NewProperty[1].Replace("\"", "");
+                            HIN = Unquote(NewProperty[1]);
                             break;
 
                         case "VC":
-                            VC = NewProperty[1].Replace("\"", "");
+                            VC = Unquote(NewProperty[1]);
                             break;
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Removes the one pair of quotes that SaveConfiguration puts around a value, so that
+        /// quotes inside the value are kept.
+        /// </summary>
+        private static string Unquote(string value)
+        {
+            if (value.Length >= 2 && value.StartsWith("\"") && value.EndsWith("\""))
+            {
+                return value.Substring(1, value.Length - 2);
+            }
+            return value;
         }
 
         /// <summary>
