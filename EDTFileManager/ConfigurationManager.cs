@@ -126,7 +126,6 @@ namespace EDT_File_Manager
         /// <param name="ConfigFilePath"></param>
         public static bool SaveConfiguration(string ConfigFilePath)
         {
-            bool success = false;
             // The file is emptied first so that a shorter new content leaves no tail of the old
             // one.
             FileStream ConfigFile = File.Open(ConfigFilePath, FileMode.OpenOrCreate); //open or create new file
@@ -154,11 +153,9 @@ namespace EDT_File_Manager
                 ConfigWriter.WriteLine("lastId=\"" + lastId.Trim() + "\"");
                 ConfigWriter.WriteLine("pageNumber=\"" + pageNumber.Trim() + "\"");
             }
-                // Exceptions propagate instead of returning false, so this method only ever
-                // returns true.
-                success = true;
-            
-            return success;
+            // Exceptions propagate instead of returning false, so this method only ever
+            // returns true.
+            return true;
         }
 
         public static string UserName = "";

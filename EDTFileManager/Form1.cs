@@ -67,14 +67,12 @@ namespace EDT_File_Manager
             if (argslength > 0)
             {
                 // are there any parameters to process?
-                string moh = ConfigurationManager.MOHID;
-
                 MCEDTClient processClient = new MCEDTClient(
                 ConfigurationManager.HCVServiceAddress,
                 ConfigurationManager.UserID,
                 ConfigurationManager.Password,
                 ConfigurationManager.HCVConformanceKey,
-                moh,
+                ConfigurationManager.MOHID,
                 ConfigurationManager.certificatePath,
                 "");
 
@@ -89,7 +87,7 @@ namespace EDT_File_Manager
                 // unset on the request.
                 if (txtFeeServiceCode.Text.Length > 0)
                 {
-                    hcvItem.feeServiceCodes = new List<string>(); ;
+                    hcvItem.feeServiceCodes = new List<string>();
                     hcvItem.feeServiceCodes.Add(txtFeeServiceCode.Text);
                 }
 
@@ -132,8 +130,6 @@ namespace EDT_File_Manager
 
         private void btnHCVValidatCommand_Click(object sender, EventArgs e)
         {
-            string moh = ConfigurationManager.MOHID;
-
             // Each click builds its own client, so the handlers attached below belong to that
             // client only.
             MCEDTClient processClient = new MCEDTClient(
@@ -141,7 +137,7 @@ namespace EDT_File_Manager
             ConfigurationManager.UserID,
             ConfigurationManager.Password,
             ConfigurationManager.HCVConformanceKey,
-            moh,
+            ConfigurationManager.MOHID,
             ConfigurationManager.certificatePath,
             "");
 
@@ -154,7 +150,7 @@ namespace EDT_File_Manager
             List<HCVRequest> searches = new List<HCVRequest>();
             if (txtFeeServiceCode.Text.Length > 0)
             {
-                hcvItem.feeServiceCodes = new List<string>(); ;
+                hcvItem.feeServiceCodes = new List<string>();
                 hcvItem.feeServiceCodes.Add(txtFeeServiceCode.Text);
             }
 
@@ -189,12 +185,10 @@ namespace EDT_File_Manager
             txtHCVValidateResults.Text += "Response Audit UID: " + e.ResponseObject.auditUID + "\r\n";
             txtHCVValidateResults.Text += "Time/Date: " + e.ResponseObject.originalRequest.SoapHeader.Security.Timestamp.Created + "\r\n";
 
-            int i = 0;
             // Writes one display block and one file per returned patient. An empty result list
             // leaves only the header and writes no file.
             foreach (clMCEDTClient.ClassTypes.HCVPerson patient in e.ResponseObject.results)
             {
-                i++;
                 txtHCVValidateResults.Text += "\r\n";
                 // The date of birth is converted to UTC before formatting. ToShortDateString
                 // follows the current culture's date format.
@@ -263,7 +257,7 @@ namespace EDT_File_Manager
                 this.Invoke(method);
                 return;
             }
-            LogStatus(e.Status.ToString());
+            LogStatus(e.Status);
         }
 
         /// <summary>
