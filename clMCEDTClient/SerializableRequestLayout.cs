@@ -101,22 +101,18 @@ namespace clMCEDTClient
 
             // Converted to UTC so the Z suffix in Created is accurate.
             DateTime t = System.DateTime.Now.ToUniversalTime();
-            string nonceString = this.getNonce();
+
+            // Seconds precision with a literal Z, for example 2000-01-02T03:04:05Z.
+            // The invariant culture keeps the Gregorian year and ':' whatever the locale.
+            Created = t.ToString("yyyy-MM-ddTHH:mm:ssZ", System.Globalization.CultureInfo.InvariantCulture);
             // The nonce is the Base64 of the GUID's UTF-8 text, for example 36 characters become
             // 48.
-            string base64Nonce = System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(nonceString));
-
-
-              // Seconds precision with a literal Z, for example 2000-01-02T03:04:05Z.
-              // The invariant culture keeps the Gregorian year and ':' whatever the locale.
-              Created = t.ToString("yyyy-MM-ddTHH:mm:ssZ", System.Globalization.CultureInfo.InvariantCulture);
-            Nonce = base64Nonce;
+            Nonce = System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(this.getNonce()));
         }
 
         protected string getNonce()
         {
-            string retval = System.Guid.NewGuid().ToString();
-            return retval;
+            return System.Guid.NewGuid().ToString();
         }
 
         /// <summary>
@@ -126,9 +122,6 @@ namespace clMCEDTClient
         {
             System.Security.Cryptography.SHA1CryptoServiceProvider sha1Hasher = new System.Security.Cryptography.SHA1CryptoServiceProvider();
             byte[] hashedDataBytes = sha1Hasher.ComputeHash(System.Text.Encoding.UTF8.GetBytes(phrase));
-            // The result of this call is discarded.
-            System.Convert.ToString(hashedDataBytes);
-
             return System.Convert.ToBase64String(hashedDataBytes);
         }
     }

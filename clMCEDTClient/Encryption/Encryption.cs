@@ -32,20 +32,10 @@ namespace clMCEDTClient.Encryption
             algorithm.Padding = PaddingMode.ISO10126;
             algorithm.Mode = CipherMode.CBC;
 
-            byte[] plainText;
-            try
-            {
-                ICryptoTransform decryptor = algorithm.CreateDecryptor(algorithm.Key, initVec);
-                // With a 16-byte IV and count 48, 32 cipher bytes are decrypted starting at
-                // offset+16.
-                plainText = decryptor.TransformFinalBlock(cypherText, offset + initVec.Length, count - initVec.Length);
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-
-            return plainText;
+            ICryptoTransform decryptor = algorithm.CreateDecryptor(algorithm.Key, initVec);
+            // With a 16-byte IV and count 48, 32 cipher bytes are decrypted starting at
+            // offset+16.
+            return decryptor.TransformFinalBlock(cypherText, offset + initVec.Length, count - initVec.Length);
         }
 
         /// <summary>
